@@ -36,6 +36,7 @@ public class GameTests {
 		int score = Globals.Score;
 		Assert.True(score > 0);
 		Assert.Equal("Game: Score: " + score, Program.Command("wait 0.9"));
+		Assert.True(Find("Manager").GetComponent<AudioSource>().isPlaying);
 		Assert.Equal("Game: Final: " + score + ", Best: " + score + ", GameOver, Share, Rate, Restart", Program.Command("wait 0.2"));
 		// a lower score leaves the best as it is, and bars that pass after the crash count no more
 		PlayerPrefs.SetInt("BestScore", score + 1);
