@@ -28,7 +28,7 @@ public class Program {
 			Click("Rate", "Rate", "OnMouseDown");
 		}
 		Input.held = words[0] == "tap";
-		Frames(words[0] == "wait" ? (int)Math.Round(float.Parse(words[1]) * 60) : 1);
+		Frames(words[0] == "wait" && words.Length > 1 && float.TryParse(words[1], out float seconds) ? (int)Math.Round(seconds * 60) : 1);
 		Input.held = false;
 		return Show();
 	}

@@ -45,6 +45,7 @@ public class GameTests {
 	
 	[Fact]
 	public void BootScreenMovesToTheGameAfterThreeAndAHalfSeconds() {
+		Assert.Equal("Boot: ", Program.Command("wait"));
 		Assert.Equal("Boot: ", Program.Command("wait 3.4"));
 		Assert.StartsWith("Game: ", Program.Command("wait 0.2"));
 	}
