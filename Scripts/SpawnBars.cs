@@ -23,11 +23,11 @@ public class SpawnBars : MonoBehaviour{
 			this.number=UnityEngine.Random.Range(0,2);
 			//spawn left
 			if (this.number==0) {
-				GameObject B=((GameObject)(Instantiate(this.BarLeft,this.SpawnLeft.transform.position,this.BarLeft.transform.rotation)));
+				Instantiate(this.BarLeft,this.SpawnLeft.transform.position,this.BarLeft.transform.rotation);
 			}
 			//spawn right
 			if (this.number==1) {
-				GameObject C=((GameObject)(Instantiate(this.BarRight,this.SpawnRight.transform.position,this.BarRight.transform.rotation)));
+				Instantiate(this.BarRight,this.SpawnRight.transform.position,this.BarRight.transform.rotation);
 			}
 		}
 	}
