@@ -14,7 +14,7 @@ public class MusicLooper : MonoBehaviour{
 		}
 		//Music to carry on
 		if (Application.loadedLevelName!="Race") {
-			DontDestroyOnLoad((this.transform as Transform).gameObject);
+			DontDestroyOnLoad(this.gameObject);
 		}
 	}
 	
