@@ -1,4 +1,4 @@
-// The start: does the engine's part, builds the game's two levels in code and plays a player's commands.
+// Runs the game in the engine's place: builds its two levels in code and plays a player's commands.
 using System;
 using System.Linq;
 using UnityEngine;
